@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class DispebleMusic : MonoBehaviour
+{
+    private UnityScript.Lang.Array musiceArray;
+
+    public GameObject[] itemsStots;
+
+    public List<GameObject> itemstListArray;
+
+    private GameObject MusiceBG;
+
+    public DispebleMusic()
+    {
+        musiceArray = new UnityScript.Lang.Array();
+    }
+
+    public virtual void SomeFuntion()
+    {
+        // Rebuilt on every call, so repeated calls never accumulate duplicates.
+        itemstListArray = new List<GameObject>();
+        for (int i = 0; i < itemsStots.Length; i++)
+        {
+            // Logs each inspector slot with its index; a null slot is still added to the list.
+            MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i, "for loop ="), itemsStots[i]));
+            itemstListArray.Add(itemsStots[i]);
+        }
+    }
+
+    public virtual void Start()
+    {
+        SomeFuntion();
+        // Finds by name, not by tag; only the first match is kept.
+        MusiceBG = GameObject.Find("music");
+        // Pushed even when Find returns null, so the logged length is always 1 after Start.
+        musiceArray.push(MusiceBG);
+        MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("musiceArray", musiceArray), musiceArray.length));
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
