@@ -43,7 +43,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        // A level load: every object that DontDestroyOnLoad did not keep is gone.
+        // A level load: what DontDestroyOnLoad did not keep is gone.
         public static void LoadLevel() => GameObject.live.RemoveAll(o => !Object.kept.Contains(o));
     }
 
@@ -117,7 +117,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        // Set by the host before each frame.
+        // Set by the host.
         public static float time;
     }
 
@@ -147,7 +147,6 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        // What was given, summed.
         public Vector2 force;
 
         public float torque;
