@@ -71,6 +71,9 @@ public class TNTScriptjs : MonoBehaviour
     }
 
 	public virtual void doAction(){
+		if(exploded){
+			return;
+		}
 		// Set before explode so repeated collisions during the same contact cannot fire twice.
 		exploded = true;
 		// Becoming a trigger stops the crate from physically blocking bodies after it goes off.

@@ -22,8 +22,6 @@ public class TNTTrigger : MonoBehaviour
         if (other.gameObject.tag == "bikebody" && !triggered)
         {
             triggered = true;
-            // doAction does not check the crate's own exploded flag, so a tire hit first can still
-            // fire again here.
             tntscript.doAction();
         }
     }

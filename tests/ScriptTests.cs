@@ -130,5 +130,11 @@ public class ScriptTests
         trigger.OnCollisionEnter2D(Hit("bikebody"));
         Assert.Equal(100, near.torque);
         Assert.True(tnt.animat.GetBool("exploded"));
+        // A crate that a tire set off does not go off again when the bike body reaches its trigger.
+        trigger = Make("trigger").AddComponent<TNTTrigger>();
+        trigger.tntscript = tnt = Crate();
+        tnt.OnCollisionEnter2D(Hit("tire"));
+        trigger.OnTriggerEnter2D(near.GetComponent<Collider2D>());
+        Assert.Equal(200, near.torque);
     }
 }
