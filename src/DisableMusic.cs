@@ -20,12 +20,11 @@ public class DisableMusic : MonoBehaviour
 
     public virtual void DisableIngameMusic()
     {
-        bool isPlayOnStart = true;
         for (int i = 0; i < musicItems.Length; i++)
         {
             // Index 0 is always kept, so the first tagged object found stays playing; later ones
             // that play on awake are switched off as duplicates.
-            if (i > 0 && ((AudioSource)musicItems[i].transform.GetComponent(typeof(AudioSource))).playOnAwake == isPlayOnStart)
+            if (i > 0 && musicItems[i].transform.GetComponent<AudioSource>().playOnAwake)
             {
                 musicItems[i].SetActive(false);
             }

@@ -74,9 +74,7 @@ namespace UnityEngine
             return component;
         }
 
-        public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-
-        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+        public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 
         public void SetActive(bool value) => activeSelf = value;
 
@@ -94,8 +92,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public string tag => gameObject.tag;
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
