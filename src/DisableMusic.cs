@@ -8,11 +8,11 @@ public class DisableMusic : MonoBehaviour
 
     public virtual void Start()
     {
-        SomeFuntion();
+        FindMusicItems();
         DisableIngameMusic();
     }
 
-    public virtual void SomeFuntion()
+    public virtual void FindMusicItems()
     {
         // Runs in Start, so only objects already tagged "music" in the loaded scenes are found.
         musicItems = GameObject.FindGameObjectsWithTag("music");

@@ -6,20 +6,20 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class DispebleMusic : MonoBehaviour
 {
-    private UnityScript.Lang.Array musiceArray;
+    private UnityScript.Lang.Array musicArray;
 
     public GameObject[] itemsStots;
 
     public List<GameObject> itemstListArray;
 
-    private GameObject MusiceBG;
+    private GameObject musicBG;
 
     public DispebleMusic()
     {
-        musiceArray = new UnityScript.Lang.Array();
+        musicArray = new UnityScript.Lang.Array();
     }
 
-    public virtual void SomeFuntion()
+    public virtual void FillItemsList()
     {
         // Rebuilt on every call, so repeated calls never accumulate duplicates.
         itemstListArray = new List<GameObject>();
@@ -33,12 +33,12 @@ public class DispebleMusic : MonoBehaviour
 
     public virtual void Start()
     {
-        SomeFuntion();
+        FillItemsList();
         // Finds by name, not by tag; only the first match is kept.
-        MusiceBG = GameObject.Find("music");
+        musicBG = GameObject.Find("music");
         // Pushed even when Find returns null, so the logged length is always 1 after Start.
-        musiceArray.push(MusiceBG);
-        MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("musiceArray", musiceArray), musiceArray.length));
+        musicArray.push(musicBG);
+        MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("musiceArray", musicArray), musicArray.length));
     }
 
     public virtual void Update()
