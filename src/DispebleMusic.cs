@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class DispebleMusic : MonoBehaviour
@@ -26,7 +25,7 @@ public class DispebleMusic : MonoBehaviour
         for (int i = 0; i < itemsStots.Length; i++)
         {
             // Logs each inspector slot with its index; a null slot is still added to the list.
-            MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i, "for loop ="), itemsStots[i]));
+            MonoBehaviour.print(i + "for loop =" + itemsStots[i]);
             itemstListArray.Add(itemsStots[i]);
         }
     }
@@ -38,7 +37,7 @@ public class DispebleMusic : MonoBehaviour
         musicBG = GameObject.Find("music");
         // Pushed even when Find returns null, so the logged length is always 1 after Start.
         musicArray.push(musicBG);
-        MonoBehaviour.print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("musiceArray", musicArray), musicArray.length));
+        MonoBehaviour.print("musiceArray" + musicArray + musicArray.length);
     }
 
     public virtual void Update()

@@ -1,14 +1,5 @@
-// Stand-ins for the Boo and UnityScript runtime libraries that the converted scripts call.
+// Stand-in for the UnityScript runtime library that the converted scripts call.
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        // UnityScript's "+": joins the two operands as text, a null as empty.
-        public static string op_Addition(object lhs, object rhs) => $"{lhs}{rhs}";
-    }
-}
 
 namespace UnityScript.Lang
 {
